@@ -38,7 +38,7 @@ public class GamePlay1 : MonoBehaviour
     {
         if (gamestop)
         {
-            
+            Time.timeScale = 0;
         }
         else
         {
