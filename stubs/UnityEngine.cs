@@ -195,12 +195,12 @@ namespace UnityEngine
             List<MonoBehaviour> fresh;
             while ((fresh = Scripts().FindAll(b => !b.started)).Count > 0)
                 foreach (MonoBehaviour b in fresh) { b.started = true; Call(b, "Start"); }
-            Each("FixedUpdate");
-            Each("Update");
+            Each(b => Call(b, "FixedUpdate"));
+            Each(b => Call(b, "Update"));
             time += 0.02 * Time.timeScale;
-            Each("Resume");
+            Each(b => b.Resume());
             GUILayout.drawn.Clear();
-            Each("OnGUI");
+            Each(b => Call(b, "OnGUI"));
         }
 
         public static void Clear()
@@ -215,9 +215,10 @@ namespace UnityEngine
             return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
         }
 
-        static void Each(string message)
+        // Skips a script whose object an earlier one hid in this pass.
+        static void Each(Action<MonoBehaviour> run)
         {
-            foreach (MonoBehaviour b in Scripts()) if (b.gameObject.activeInHierarchy) Call(b, message);
+            foreach (MonoBehaviour b in Scripts()) if (b.gameObject.activeInHierarchy) run(b);
         }
 
         internal static object Call(object target, string name, params object[] args)
