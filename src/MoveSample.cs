@@ -4,6 +4,6 @@ public class MoveSample : MonoBehaviour {
 	public GameObject Point;
 	void Start () {
 		// Moves once, linearly, to Point's position over 2 seconds. Point must be assigned.
-		iTween.MoveTo(gameObject, iTween.Hash("position", Point, "easeType", iTween.EaseType.linear, "time", 2));
+		iTween.MoveTo(gameObject, iTween.Hash("position", Point.transform, "easeType", iTween.EaseType.linear, "time", 2));
 	}
 }

@@ -20,9 +20,10 @@ public class iTween : MonoBehaviour
         return table;
     }
 
+    // "position" is a Transform to move to.
     public static void MoveTo(GameObject target, Hashtable args)
     {
-        Launch(target, args, true, ((GameObject)args["position"]).transform.position);
+        Launch(target, args, true, ((Transform)args["position"]).position);
     }
 
     // "x" is the Euler angle to end on.
