@@ -140,16 +140,16 @@ public class GamePlay1 : MonoBehaviour
 
         GameObject.Find("Parking_Point").SetActive(false);
         Player_Car.GetComponent<Rigidbody>().isKinematic = true;
-        GameObject.Find("Amb_Camera").gameObject.transform.GetChild(0).gameObject.SetActive(true);
+        GameObject.Find("Amb_Camera").transform.GetChild(0).gameObject.SetActive(true);
 
-        iTween.RotateTo(GameObject.Find("Leaver").gameObject, iTween.Hash("x", -22, "time", 3, "easeType", iTween.EaseType.linear));
+        iTween.RotateTo(GameObject.Find("Leaver"), iTween.Hash("x", -22, "time", 3, "easeType", iTween.EaseType.linear));
 
         // Matches the 3-second lever tween, so the car swap happens after the lever stops.
         yield return new WaitForSeconds(3f);
         Damage_Car.SetActive(true);
         GameObject.Find("Dummy_Car").SetActive(false);
         yield return new WaitForSeconds(0.2f);
-        GameObject.Find("Amb_Camera").gameObject.transform.GetChild(0).gameObject.SetActive(false);
+        GameObject.Find("Amb_Camera").transform.GetChild(0).gameObject.SetActive(false);
         Player_Car.GetComponent<Rigidbody>().isKinematic = false;
 
         Ending_Point.SetActive(true);

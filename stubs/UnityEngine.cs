@@ -38,7 +38,6 @@ namespace UnityEngine
             all.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get; private set; } = true;
         internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public void SetActive(bool value) { activeSelf = value; }
