@@ -8,6 +8,7 @@ using UnityEngine.UI;
 
 public static class Levels
 {
+    // The level's objects by name.
     public static Dictionary<string, GameObject> O = new Dictionary<string, GameObject>();
 
     static GameObject Make(string name, bool active = true, string tag = "Untagged", GameObject parent = null)

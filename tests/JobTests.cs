@@ -6,7 +6,7 @@ using static Levels;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job, each playing its level through Levels as the example does; the scene is static.
+// Each test plays its level through Levels as the example does; the scene is static.
 public class JobTests
 {
     static float X(string name) { return O[name].transform.eulerAngles.x; }
