@@ -23,7 +23,7 @@ public class trigger3 : MonoBehaviour
     public GameObject liftup;
     public GameObject damgeslide;
     public Animation anim;
-    public UnityEngine.Transform Parent;
+    public Transform Parent;
     public int ab;
     public int a;
     public int aa;
